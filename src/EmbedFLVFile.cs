@@ -174,7 +174,7 @@ namespace EmbedFLVFile
 			}			
 			else
 			{												
-				writer.Write("<div id=\"container\"><a href=\"http://www.macromedia.com/go/getflashplayer\">Get the Flash Player</a> to see this player.</div>");
+				writer.Write("<div id=\"" + ClientID + "\"><a href=\"http://www.macromedia.com/go/getflashplayer\">Get the Flash Player</a> to see this player.</div>");
 				writer.Write("<script type=\"text/javascript\" src=\"" + HttpUtility.HtmlAttributeEncode(PlayerUrl + "swfobject.js") + "\"></script>");
 				writer.Write("<script type=\"text/javascript\">");				
 				writer.Write("var s1 = new SWFObject(\"" + JsEncode(PlayerUrl + "player.swf") + "\",\"ply\",\"" + JsEncode(MovieWidth) + "\",\"" + JsEncode(MovieHeight) + "\",\"9\",\"#FFFFFF\");");
@@ -198,7 +198,7 @@ namespace EmbedFLVFile
 				
 				writer.Write("\");");
 				
-				writer.Write("s1.write(\"container\");");
+				writer.Write("s1.write(\"" + ClientID + "\");");
 				writer.Write("</script>");		
 			}
 

@@ -17,6 +17,7 @@ namespace EmbedFLVFile.Tests
 		public void EmbedsTheMovieWithEverySetting()
 		{
 			EmbedFLVFile part = new EmbedFLVFile();
+			part.ID = "Trailer";
 			part.PlayerUrl = "/player/";
 			part.MovieUrl = "/movies/clip.flv";
 			part.PreviewUrl = "/movies/clip.jpg";
@@ -26,14 +27,14 @@ namespace EmbedFLVFile.Tests
 			part.AutoStart = false;
 
 			Assert.Equal(
-				"<div id=\"container\"><a href=\"http://www.macromedia.com/go/getflashplayer\">Get the Flash Player</a> to see this player.</div>"
+				"<div id=\"Trailer\"><a href=\"http://www.macromedia.com/go/getflashplayer\">Get the Flash Player</a> to see this player.</div>"
 				+ "<script type=\"text/javascript\" src=\"/player/swfobject.js\"></script>"
 				+ "<script type=\"text/javascript\">"
 				+ "var s1 = new SWFObject(\"/player/player.swf\",\"ply\",\"320\",\"240\",\"9\",\"#FFFFFF\");"
 				+ "s1.addParam(\"allowfullscreen\",\"false\");"
 				+ "s1.addParam(\"allowscriptaccess\",\"always\");"
 				+ "s1.addParam(\"flashvars\",\"file=/movies/clip.flv&image=/movies/clip.jpg&autostart=false\");"
-				+ "s1.write(\"container\");"
+				+ "s1.write(\"Trailer\");"
 				+ "</script>",
 				Render(part));
 		}
